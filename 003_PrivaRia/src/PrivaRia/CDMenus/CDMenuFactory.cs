@@ -46,6 +46,8 @@ namespace PrivaRia.CDMenus
 			RegisterCDMenu(typeof(CDAutorun));
 			RegisterCDMenu(typeof(CDSimple));
 			RegisterCDMenu(typeof(CDSingle));
+			RegisterCDMenu(typeof(CDPackage));
+			RegisterCDMenu(typeof(CDProfessional));
 		}
 
 		private static void RegisterCDMenu(Type CDMenuType)

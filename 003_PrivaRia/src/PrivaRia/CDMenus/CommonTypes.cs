@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using PrivaRia.CDMenus.DB;
-using PrivaRia.CDMenus.Parsers;
 using PrivaRia.CDMenus.PropertyTemplates;
-using PrivaRia.CDMenus.Views;
 
 namespace PrivaRia.CDMenus
 {

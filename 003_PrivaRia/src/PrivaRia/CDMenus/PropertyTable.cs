@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace PrivaRia.CDMenus
 {
 	public class PropertyTable : PropertyBag 

@@ -150,7 +150,7 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		public override void CreateDataPanel()
 		{
-			fDataPanel = new PackageDataPanel(this);
+			fDataPanel = new SimpleDataPanel(this);
 		}
 
 		/// <summary>
@@ -172,6 +172,22 @@ namespace PrivaRia.CDMenus.DB
 			command.Parameters.Add("@parameter4", DbType.String, 100, "parameter4");
 			command.Parameters.Add("@parameter5", DbType.String, 100, "parameter5");
 			command.Parameters.Add("@info", DbType.String, 500, "info");
+
+			dataAdapter.RowUpdated += new SQLiteRowUpdatedEventHandler(dataAdapter_RowUpdated);
+		}
+
+		/// <summary>
+		/// Reads the id SQLite gave an inserted row back into the row, so that a later update or
+		/// delete of the row in the same session finds it.
+		/// </summary>
+		private void dataAdapter_RowUpdated(object sender, System.Data.Common.RowUpdatedEventArgs e)
+		{
+			if (e.StatementType == StatementType.Insert && e.Status == UpdateStatus.Continue)
+			{
+				SQLiteCommand idCommand = connection.CreateCommand();
+				idCommand.CommandText = "SELECT last_insert_rowid();";
+				e.Row["id"] = idCommand.ExecuteScalar();
+			}
 		}
 
 		/// <summary>

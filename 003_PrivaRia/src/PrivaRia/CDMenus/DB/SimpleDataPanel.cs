@@ -14,7 +14,7 @@ using PrivaRia.CDMenus.Components;
 namespace PrivaRia.CDMenus.DB
 {
 	/// <summary>
-	/// Data panel for editing the entries of a SimpleDB.
+	/// Data panel for editing the entries of a PackageDB.
 	/// </summary>
 	public class SimpleDataPanel : DataPanel
 	{
@@ -44,7 +44,7 @@ namespace PrivaRia.CDMenus.DB
 	    /// <summary>
 	    /// Supplies actionsDT, the one table that this panel and the menu preview both bind to.
 	    /// </summary>
-	    private SimpleDB simpleDB;
+	    private PackageDB simpleDB;
 	    private FileAdditionWizard wizard;
 
         /// <summary>
@@ -58,10 +58,10 @@ namespace PrivaRia.CDMenus.DB
 		}
 
 		/// <summary>
-		/// Creates a new simple panel. Takes a SimpleDB as parameter.
+		/// Creates a new simple panel. Takes a PackageDB as parameter.
 		/// </summary>
-		/// <param name="aSimpleDB">The SimpleDB.</param>
-		public SimpleDataPanel(SimpleDB aSimpleDB) : this()
+		/// <param name="aSimpleDB">The PackageDB.</param>
+		public SimpleDataPanel(PackageDB aSimpleDB) : this()
 		{
 			simpleDB = aSimpleDB;
             

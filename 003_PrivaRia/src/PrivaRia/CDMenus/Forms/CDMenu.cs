@@ -397,6 +397,30 @@ namespace PrivaRia.CDMenus.Forms
 			get {return ideMode;}
 			set {ideMode = value;}
 		}
+
+		/// <summary>
+		/// Makes the form borderless and cuts it to a rectangle with rounded corners, cut again
+		/// whenever the form is resized.
+		/// </summary>
+		protected void CreateRoundRectagle()
+		{
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Resize += new EventHandler(RoundRectagle_Resize);
+			RoundRectagle_Resize(this, EventArgs.Empty);
+		}
+
+		private void RoundRectagle_Resize(object sender, EventArgs e)
+		{
+			const int diameter = 40;
+			Rectangle bounds = this.ClientRectangle;
+			System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
+			path.AddArc(bounds.Left, bounds.Top, diameter, diameter, 180, 90);
+			path.AddArc(bounds.Right - diameter, bounds.Top, diameter, diameter, 270, 90);
+			path.AddArc(bounds.Right - diameter, bounds.Bottom - diameter, diameter, diameter, 0, 90);
+			path.AddArc(bounds.Left, bounds.Bottom - diameter, diameter, diameter, 90, 90);
+			path.CloseFigure();
+			this.Region = new Region(path);
+		}
 		#endregion
 
 		public class PropertyTemplateManager

@@ -113,6 +113,7 @@ namespace PrivaRia.CDMenus.Forms
 			this.lblTask1.TabStop = true;
 			this.lblTask1.Text = "www.mysite.com";
 			this.lblTask1.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
+			this.lblTask1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Task1_Click);
 			// 
 			// lblTitle
 			// 
@@ -129,6 +130,7 @@ namespace PrivaRia.CDMenus.Forms
 			this.lblTitle.TabStop = true;
 			this.lblTitle.Text = "Title";
 			this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblTitle.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Run_Click);
 			// 
 			// pictureBox1
 			// 

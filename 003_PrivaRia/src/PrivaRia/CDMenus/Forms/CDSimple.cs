@@ -47,7 +47,7 @@ namespace PrivaRia.CDMenus.Forms
 			this.InitializeComponent();
 			this.fMajorVersion = 1;
 			this.fMinorVersion = 0;
-			this.fDB = new SimpleDB();
+			this.fDB = new PackageDB();
 			//
 			//Setup the form
 			//

@@ -2,6 +2,7 @@ using PrivaRia.CDMenus.Forms;
 using System.Runtime.Serialization;
 using System.Collections;
 using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace PrivaRia.CDMenus.PropertyTemplates
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using PrivaRia.CDMenus.Forms;
+using PrivaRia.CDMenus.TypeEditors;
 
 namespace PrivaRia.CDMenus.PropertyTemplates
 {

@@ -5,6 +5,7 @@ using System.Drawing.Design;
 using System.Runtime.Serialization ;
 using System.Windows.Forms;
 using PrivaRia.CDMenus.Forms;
+using PrivaRia.CDMenus.TypeEditors;
 
 namespace PrivaRia.CDMenus.PropertyTemplates
 {

@@ -3,6 +3,7 @@ using System.Runtime.Serialization;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Windows.Forms;
 using XPExplorerBar;
 
 namespace PrivaRia.CDMenus.PropertyTemplates

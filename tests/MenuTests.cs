@@ -1,0 +1,156 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using Xunit;
+using PrivaRia.CDMenus;
+using PrivaRia.CDMenus.Forms;
+using PrivaRia.CDMenus.TypeEditors;
+
+/// <summary>
+/// Menu types made by the factory, their property bags, and saving and opening them.
+/// </summary>
+public class MenuTests : IDisposable
+{
+	private string file;
+
+	public MenuTests()
+	{
+		Helpers.NewProject();
+		file = CDMenu.CDMenuFolder + "/CDMenu.cdi";
+	}
+
+	public void Dispose()
+	{
+		if (CDMenuFactory.CDMenu != null)
+			CDMenuFactory.CDMenu.Dispose();
+		CDMenuFactory.CDMenu = null;
+	}
+
+	private static PropertyDescriptor Property(CDMenu menu, string category, string name)
+	{
+		foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(menu.PropBag))
+			if (property.Category == category && property.Name == name)
+				return property;
+		return null;
+	}
+
+	private static ActionParameters Action(CDMenu menu, string name)
+	{
+		return (ActionParameters)menu.GetType().GetProperty(name).GetValue(menu, null);
+	}
+
+	[Fact]
+	public void EachRegisteredTypeIsCreatedSavedAndOpenedWithItsSettings()
+	{
+		foreach (string name in new string[] {"Autorun", "Simple", "Single", "Package Software", "Professional"})
+		{
+			CDMenu menu = CDMenuFactory.CreateCDMenu(CDMenuFactory.GetCDMenu(name));
+			menu.Options.Autorun[0] = "File";
+			menu.Options.Autorun[1] = "Setup\\setup.exe";
+			menu.Options.Icon = SystemIcons.Application;
+			menu.Text = name + " CD";
+			if (menu is CDSingle || menu is CDProfessional)
+			{
+				Action(menu, "actionInstall")[0] = "File";
+				Action(menu, "actionInstall")[1] = "run.exe";
+				Action(menu, "actionTask1")[0] = "Folder";
+			}
+			CDMenuFactory.SerializeCDMenu(file);
+			menu.Dispose();
+
+			CDMenu opened = CDMenuFactory.OpenCDMenu(file, true);
+			Assert.Equal(menu.GetType(), opened.GetType());
+			Assert.Equal(name, CDMenuFactory.CDMenuName);
+			Assert.Equal("File", opened.Options.Autorun[0]);
+			Assert.Equal("Setup\\setup.exe", opened.Options.Autorun[1]);
+			Assert.Equal(SystemIcons.Application.Size, opened.Options.Icon.Size);
+			// The Autorun type's window is the plain form: its text is no setting.
+			if (name != "Autorun")
+				Assert.Equal(name + " CD", opened.Text);
+			if (opened is CDSingle || opened is CDProfessional)
+			{
+				Assert.Equal("run.exe", Action(opened, "actionInstall")[1]);
+				Assert.Equal("Folder", Action(opened, "actionTask1")[0]);
+			}
+			opened.Dispose();
+		}
+	}
+
+	[Fact]
+	public void ThePropertyBagChangesTheMenuAndTheChangesSurviveSaveAndOpen()
+	{
+		CDSingle menu = (CDSingle)CDMenuFactory.CreateCDMenu(typeof(CDSingle));
+		Helpers.Show(menu);
+
+		ArrayList categories = new ArrayList();
+		foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(menu.PropBag))
+			if (!categories.Contains(property.Category))
+				categories.Add(property.Category);
+		Assert.Equal(new string[] {"Options", "Form", "Gradient Panel", "Label Title", "Label Task 1", "Label Info", "Actions"}, categories.ToArray(typeof(string)));
+		// The single menu turns the form's background image off.
+		Assert.NotNull(Property(menu, "Form", "Background Color"));
+		Assert.Null(Property(menu, "Form", "Background Image"));
+
+		Property(menu, "Label Info", "Text").SetValue(menu.PropBag, "Welcome");
+		Property(menu, "Label Info", "Font Color").SetValue(menu.PropBag, Color.Red);
+		Property(menu, "Form", "Text").SetValue(menu.PropBag, "My CD");
+		Assert.Equal("Welcome", Helpers.Find(menu, "lblInfo").Text);
+		Assert.Equal(Color.Red, Helpers.Find(menu, "lblInfo").ForeColor);
+		Assert.Equal("My CD", menu.Text);
+
+		PropertyDescriptor run = Property(menu, "Actions", "Run");
+		Helpers.Answer(typeof(ActionEditor), delegate(Form editor)
+		{
+			((ComboBox)Helpers.Find(editor, "cbKind")).SelectedItem = "File";
+			Helpers.Find(editor, "txbPath").Text = "Setup\\run.sh";
+			((Button)Helpers.Find(editor, "btnOK")).PerformClick();
+		});
+		object edited = ((UITypeEditor)run.GetEditor(typeof(UITypeEditor))).EditValue(null, null, run.GetValue(menu.PropBag));
+		run.SetValue(menu.PropBag, edited);
+		Assert.Equal("File", menu.actionInstall[0]);
+		Assert.Equal("File: Setup\\run.sh", run.Converter.ConvertToString(run.GetValue(menu.PropBag)));
+
+		CDMenuFactory.SerializeCDMenu(file);
+		CDSingle opened = (CDSingle)CDMenuFactory.OpenCDMenu(file, true);
+		Assert.Equal("Welcome", Helpers.Find(opened, "lblInfo").Text);
+		Assert.Equal(Color.Red, Helpers.Find(opened, "lblInfo").ForeColor);
+		Assert.Equal("My CD", opened.Text);
+		Assert.Equal("Setup\\run.sh", opened.actionInstall[1]);
+		menu.Dispose();
+	}
+
+	[Fact]
+	public void CancelledActionEditorKeepsTheActionAndTheGridShowsItsKind()
+	{
+		CDMenu menu = CDMenuFactory.CreateCDMenu(typeof(CDAutorun));
+		Helpers.Show(menu);
+		PropertyDescriptor autorun = Property(menu, "Options", "Autorun");
+		Helpers.Answer(typeof(ActionEditor), delegate(Form editor)
+		{
+			((ComboBox)Helpers.Find(editor, "cbKind")).SelectedItem = "File";
+			((Button)Helpers.Find(editor, "btnCancel")).PerformClick();
+		});
+		object value = autorun.GetValue(menu.PropBag);
+		Assert.Same(value, ((UITypeEditor)autorun.GetEditor(typeof(UITypeEditor))).EditValue(null, null, value));
+		Assert.Equal("None", autorun.Converter.ConvertToString(value));
+		Assert.Equal("Autorun", Property(menu, "Options", "Info").Converter.ConvertToString(null));
+	}
+
+	[Fact]
+	public void SingleAndProfessionalAreBorderlessRoundedWindows()
+	{
+		foreach (Type type in new Type[] {typeof(CDSingle), typeof(CDProfessional)})
+		{
+			CDMenu menu = CDMenuFactory.CreateCDMenu(type);
+			Assert.Equal(FormBorderStyle.None, menu.FormBorderStyle);
+			Graphics g = menu.CreateGraphics();
+			Assert.False(menu.Region.IsVisible(1, 1, g));
+			Assert.True(menu.Region.IsVisible(menu.ClientSize.Width / 2, 1, g));
+			g.Dispose();
+			menu.Dispose();
+		}
+	}
+}
