@@ -39,9 +39,7 @@ public class DataTests : IDisposable
 
 	public void Dispose()
 	{
-		studio.Dispose();
-		menu.Dispose();
-		CDMenuFactory.CDMenu = null;
+		Helpers.DisposeAll();
 	}
 
 	private DataTable Actions

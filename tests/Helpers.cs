@@ -109,6 +109,11 @@ public static class Helpers
 	}
 
 	/// <summary>
+	/// The dialogs answered, latest first: the code under test leaves them to the finalizer.
+	/// </summary>
+	private static System.Collections.ArrayList answered = new System.Collections.ArrayList();
+
+	/// <summary>
 	/// Runs answer on the first visible form of formType that opens from now on, from the message
 	/// loop the form's ShowDialog runs.
 	/// </summary>
@@ -124,12 +129,54 @@ public static class Helpers
 				{
 					timer.Stop();
 					timer.Dispose();
+					answered.Insert(0, form);
 					answer(form);
 					return;
 				}
 			}
 		};
 		timer.Start();
+	}
+
+	/// <summary>
+	/// Answers the next message box: answer gets its text, and the box is closed after it.
+	/// </summary>
+	public static void AnswerMessage(MessageAction answer)
+	{
+		Answer(typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic), delegate(Form box)
+		{
+			answer((string)Field(box, "msgbox_text"));
+			box.DialogResult = DialogResult.OK;
+		});
+	}
+
+	public delegate void MessageAction(string text);
+
+	/// <summary>
+	/// Closes and disposes a window and the dialogs it owns. Mono's finalizer of an owned dialog
+	/// lays out its owner, which fails once the owner is gone, so the dialogs go first.
+	/// </summary>
+	public static void Dispose(Form form)
+	{
+		foreach (Form owned in form.OwnedForms)
+			Dispose(owned);
+		form.Close();
+		form.Dispose();
+	}
+
+	/// <summary>
+	/// Ends a test: disposes every window still open, with its dialogs, and the factory's menu.
+	/// </summary>
+	public static void DisposeAll()
+	{
+		System.Collections.ArrayList open = new System.Collections.ArrayList(answered);
+		open.AddRange(Application.OpenForms);
+		answered.Clear();
+		foreach (Form form in open)
+			Dispose(form);
+		if (CDMenuFactory.CDMenu != null)
+			Dispose(CDMenuFactory.CDMenu);
+		CDMenuFactory.CDMenu = null;
 	}
 
 	/// <summary>

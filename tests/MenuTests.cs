@@ -24,9 +24,7 @@ public class MenuTests : IDisposable
 
 	public void Dispose()
 	{
-		if (CDMenuFactory.CDMenu != null)
-			CDMenuFactory.CDMenu.Dispose();
-		CDMenuFactory.CDMenu = null;
+		Helpers.DisposeAll();
 	}
 
 	private static PropertyDescriptor Property(CDMenu menu, string category, string name)

@@ -21,9 +21,7 @@ public class PlayerTests : IDisposable
 
 	public void Dispose()
 	{
-		if (CDMenuFactory.CDMenu != null)
-			CDMenuFactory.CDMenu.Dispose();
-		CDMenuFactory.CDMenu = null;
+		Helpers.DisposeAll();
 	}
 
 	/// <summary>
