@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 using PrivaRia.CDMenus;
@@ -18,18 +19,20 @@ public class StudioTests : IDisposable
 {
 	private MainForm main;
 
+	/// <summary>
+	/// Starts the studio with options of the test's own: a new projects folder, and no update
+	/// check at start.
+	/// </summary>
 	public StudioTests()
 	{
-		string home = Path.Combine(Path.GetTempPath(), "studio-tests/" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(home);
-		Environment.SetEnvironmentVariable("HOME", home);
-		string options = new Paths().OptionsFile;
-		if (File.Exists(options))
-			File.Delete(options);
+		Options options = new Options();
+		options.ProjectsFolder = Path.Combine(Path.GetTempPath(), "studio-tests/" + Guid.NewGuid().ToString("N"));
+		options.AutoUpdate = false;
+		new Paths().CreateFolders();
+		Stream file = File.Open(new Paths().OptionsFile, FileMode.Create);
+		new BinaryFormatter().Serialize(file, options);
+		file.Close();
 		main = Start();
-		// Mono reads the home folder once, so each test gets its own projects folder this way.
-		main.options.ProjectsFolder = home + "/Projects";
-		main.CreateProjectsFolder();
 	}
 
 	public void Dispose()
@@ -93,6 +96,13 @@ public class StudioTests : IDisposable
 	[Fact]
 	public void StartMakesItsOptionsAndProjectsFolderAndTheNextStartReadsThem()
 	{
+		Helpers.Dispose(main);
+		File.Delete(new Paths().OptionsFile);
+		string report = null;
+		Helpers.AnswerMessage(delegate(string text) { report = text; });
+		main = Start();
+		// By default the studio looks for a new version at start, and the stand-in has one.
+		Assert.Equal("A new version, 2.1.0, is available.", report);
 		Assert.True(File.Exists(main.Paths.OptionsFile));
 		Assert.True(Directory.Exists(new Options().ProjectsFolder));
 		Assert.Equal("File", Bar("menuItemFile").Text);
@@ -317,7 +327,7 @@ public class StudioTests : IDisposable
 	}
 
 	[Fact]
-	public void AboutShowsTheVersionAndUpdateReportsWhatItFound()
+	public void AboutShowsTheVersion()
 	{
 		string version = null;
 		Helpers.Answer(typeof(About), delegate(Form about)
@@ -327,11 +337,100 @@ public class StudioTests : IDisposable
 		});
 		Click("menuItemAbout");
 		Assert.Equal("Version 2.0.0.0", version);
+	}
 
-		string report = null;
-		Helpers.AnswerMessage(delegate(string text) { report = text; });
-		Click("menuItemCheckUpdate");
-		Assert.Equal("The update information could not be read.", report);
+	/// <summary>
+	/// Help > Update with the stand-in's PAD file, then with PadUrl set in the studio's config to
+	/// a PAD file of the studio's own version, and to none.
+	/// </summary>
+	[Fact]
+	public void UpdateReportsANewerVersionUpToDateOrAnUnreadableFile()
+	{
+		string config = typeof(MainForm).Assembly.Location + ".config";
+		string shipped = File.ReadAllText(config);
+		string pad = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+		File.WriteAllText(pad, File.ReadAllText(Helpers.OutputFolder + "../stubs/update/pad.xml").Replace("2.1.0", "2.0.0.0"));
+		string[] reports = new string[3];
+		try
+		{
+			for (int i = 0; i < 3; i++)
+			{
+				if (i > 0)
+					File.WriteAllText(config, shipped.Replace("http://127.0.0.1:8087/pad.xml", i == 1 ? pad : pad + ".missing"));
+				int index = i;
+				Helpers.AnswerMessage(delegate(string text) { reports[index] = text; });
+				Click("menuItemCheckUpdate");
+			}
+		}
+		finally
+		{
+			File.WriteAllText(config, shipped);
+		}
+		Assert.Equal(new string[] {"A new version, 2.1.0, is available.", "CDI Studio is up to date.", "The update information could not be read."}, reports);
+	}
+
+	[Fact]
+	public void SendMailsTheTranslationToTheStandInAndRefusesNoNameOrFrom()
+	{
+		string french = main.Paths.LanguageFolder + "/fr.txt";
+		try
+		{
+			Helpers.Answer(typeof(IntroForm), delegate(Form intro) { ((Button)Helpers.Find(intro, "btnOK")).PerformClick(); });
+			Click("menuItemTranslator");
+			Translator translator = null;
+			foreach (Form form in Application.OpenForms)
+				if (form is Translator)
+					translator = (Translator)form;
+			ComboBox languages = (ComboBox)Helpers.Find(translator, "cbLanguage");
+			languages.SelectedIndex = languages.FindStringExact("French");
+			((ListView)Helpers.Find(translator, "lvTexts")).FindItemWithText("File").Selected = true;
+			Helpers.Find(translator, "txbTranslation").Text = "Fichier";
+
+			string[] refusals = new string[2];
+			bool stayed = false;
+			Helpers.Answer(typeof(Postman), delegate(Form postman)
+			{
+				Button send = (Button)Helpers.Find(postman, "btnSend");
+				Helpers.AnswerMessage(delegate(string text) { refusals[0] = text; });
+				send.PerformClick();
+				Helpers.Find(postman, "txtBName").Text = "Ann";
+				Helpers.AnswerMessage(delegate(string text) { refusals[1] = text; });
+				send.PerformClick();
+				stayed = postman.Visible;
+				Helpers.Find(postman, "txtbFrom").Text = "ann@example.org";
+				send.PerformClick();
+			});
+			DateTime sent = DateTime.Now;
+			((Button)Helpers.Find(translator, "btnSend")).PerformClick();
+			Assert.Equal(new string[] {"'Name' can NOT be empty.", "'From' can NOT be empty."}, refusals);
+			Assert.True(stayed);
+
+			string mail = null;
+			foreach (string file in Directory.GetFiles("/tmp/cdi-mail", "*.eml"))
+				if (File.GetLastWriteTime(file) >= sent.AddSeconds(-1))
+					mail = File.ReadAllText(file);
+			Assert.Contains("Subject: CDI Translation: French", mail);
+			Assert.Contains("filename=\"fr.txt\"", mail);
+			Assert.Contains(Convert.ToBase64String(File.ReadAllBytes(french)), mail.Replace("\r\n", ""));
+		}
+		finally
+		{
+			File.Delete(french);
+		}
+	}
+
+	[Fact]
+	public void TheHelpFileIsInPlaceWithItsPages()
+	{
+		ProcessStartInfo start = new ProcessStartInfo("chmls", "list Help/CDI_Studio_2_User_Guide.chm");
+		start.UseShellExecute = false;
+		start.RedirectStandardOutput = true;
+		start.WorkingDirectory = Application.StartupPath;
+		Process chmls = Process.Start(start);
+		string pages = chmls.StandardOutput.ReadToEnd();
+		chmls.WaitForExit();
+		foreach (string page in new string[] {"/index.html", "/projects.html", "/tools.html"})
+			Assert.Contains(page, pages);
 	}
 }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Windows.Forms;
 
 namespace PrivaRia.Studio
@@ -29,7 +28,7 @@ namespace PrivaRia.Studio
 		private Version ReadVersion()
 		{
 			PAD pad = new PAD();
-			pad.URL = ConfigurationSettings.AppSettings["PadUrl"];
+			pad.URL = StudioSettings.Get("PadUrl");
 			pad.Read();
 			return new Version(pad.Version);
 		}

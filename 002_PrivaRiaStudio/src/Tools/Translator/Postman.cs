@@ -353,7 +353,7 @@ namespace PrivaRia.Studio.Tools.Translator
 
 					// SmtpServer is static and applies to every later SmtpMail send in the
 					// process.
-					System.Web.Mail.SmtpMail.SmtpServer = "mail-out.cytanet.com.cy";
+					System.Web.Mail.SmtpMail.SmtpServer = StudioSettings.Get("SmtpServer");
 					System.Web.Mail.SmtpMail.Send(postman);
 				}
 				finally
