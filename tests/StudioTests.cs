@@ -88,6 +88,19 @@ public class StudioTests : IDisposable
 		Shown(Entry("menuItemNew", type)).PerformClick();
 	}
 
+	/// <summary>
+	/// Tools > Translator, past its introduction; returns the translator's window.
+	/// </summary>
+	private Translator OpenTranslator()
+	{
+		Helpers.Answer(typeof(IntroForm), delegate(Form intro) { ((Button)Helpers.Find(intro, "btnOK")).PerformClick(); });
+		Click("menuItemTranslator");
+		foreach (Form form in Application.OpenForms)
+			if (form is Translator)
+				return (Translator)form;
+		return null;
+	}
+
 	private PropertyDescriptorFinder Grid
 	{
 		get { return new PropertyDescriptorFinder(((PropertyGrid)Helpers.Field(main, "propertyGrid")).SelectedObject); }
@@ -295,12 +308,7 @@ public class StudioTests : IDisposable
 		string italian = main.Paths.LanguageFolder + "/it.txt";
 		try
 		{
-			Helpers.Answer(typeof(IntroForm), delegate(Form intro) { ((Button)Helpers.Find(intro, "btnOK")).PerformClick(); });
-			Click("menuItemTranslator");
-			Translator translator = null;
-			foreach (Form form in Application.OpenForms)
-				if (form is Translator)
-					translator = (Translator)form;
+			Translator translator = OpenTranslator();
 			ComboBox languages = (ComboBox)Helpers.Find(translator, "cbLanguage");
 			languages.SelectedIndex = languages.FindStringExact("Italian");
 			ListView texts = (ListView)Helpers.Find(translator, "lvTexts");
@@ -375,12 +383,7 @@ public class StudioTests : IDisposable
 		string french = main.Paths.LanguageFolder + "/fr.txt";
 		try
 		{
-			Helpers.Answer(typeof(IntroForm), delegate(Form intro) { ((Button)Helpers.Find(intro, "btnOK")).PerformClick(); });
-			Click("menuItemTranslator");
-			Translator translator = null;
-			foreach (Form form in Application.OpenForms)
-				if (form is Translator)
-					translator = (Translator)form;
+			Translator translator = OpenTranslator();
 			ComboBox languages = (ComboBox)Helpers.Find(translator, "cbLanguage");
 			languages.SelectedIndex = languages.FindStringExact("French");
 			((ListView)Helpers.Find(translator, "lvTexts")).FindItemWithText("File").Selected = true;

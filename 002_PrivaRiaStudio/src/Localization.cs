@@ -34,20 +34,31 @@ namespace PrivaRia.Studio
 		}
 
 		/// <summary>
-		/// Reads a language file into a table of key and text.
+		/// Reads a language file's lines as pairs of key and text, in the file's order.
 		/// </summary>
-		public static Hashtable Read(string fileName)
+		public static ArrayList ReadPairs(string fileName)
 		{
-			Hashtable texts = new Hashtable();
+			ArrayList pairs = new ArrayList();
 			if (File.Exists(fileName))
 			{
 				foreach (string line in File.ReadAllLines(fileName, Encoding.UTF8))
 				{
 					int equals = line.IndexOf('=');
 					if (equals > 0)
-						texts[line.Substring(0, equals)] = line.Substring(equals + 1);
+						pairs.Add(new string[] {line.Substring(0, equals), line.Substring(equals + 1)});
 				}
 			}
+			return pairs;
+		}
+
+		/// <summary>
+		/// Reads a language file into a table of key and text.
+		/// </summary>
+		public static Hashtable Read(string fileName)
+		{
+			Hashtable texts = new Hashtable();
+			foreach (string[] pair in ReadPairs(fileName))
+				texts[pair[0]] = pair[1];
 			return texts;
 		}
 

@@ -170,14 +170,10 @@ namespace PrivaRia.Studio.Tools.Translator
 		{
 			Hashtable translations = Localization.Read(FileName);
 			lvTexts.Items.Clear();
-			foreach (string line in File.ReadAllLines(Localization.FileName("en"), Encoding.UTF8))
+			foreach (string[] pair in Localization.ReadPairs(Localization.FileName("en")))
 			{
-				int equals = line.IndexOf('=');
-				if (equals <= 0)
-					continue;
-				string key = line.Substring(0, equals);
-				ListViewItem item = lvTexts.Items.Add(key);
-				item.SubItems.Add((string)translations[key]);
+				ListViewItem item = lvTexts.Items.Add(pair[0]);
+				item.SubItems.Add((string)translations[pair[0]]);
 			}
 			txbTranslation.Enabled = false;
 			txbTranslation.Text = "";
