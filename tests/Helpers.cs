@@ -103,6 +103,18 @@ public static class Helpers
 		throw new MissingFieldException(owner.GetType().Name, name);
 	}
 
+	/// <summary>
+	/// The property of a menu's property bag with the category and name, as the studio's grid
+	/// lists it.
+	/// </summary>
+	public static System.ComponentModel.PropertyDescriptor Property(CDMenu menu, string category, string name)
+	{
+		foreach (System.ComponentModel.PropertyDescriptor property in System.ComponentModel.TypeDescriptor.GetProperties(menu.PropBag))
+			if (property.Category == category && property.Name == name)
+				return property;
+		return null;
+	}
+
 	public static Control Find(Control parent, string name)
 	{
 		return parent.Controls.Find(name, true)[0];

@@ -27,14 +27,6 @@ public class MenuTests : IDisposable
 		Helpers.DisposeAll();
 	}
 
-	private static PropertyDescriptor Property(CDMenu menu, string category, string name)
-	{
-		foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(menu.PropBag))
-			if (property.Category == category && property.Name == name)
-				return property;
-		return null;
-	}
-
 	private static ActionParameters Action(CDMenu menu, string name)
 	{
 		return (ActionParameters)menu.GetType().GetProperty(name).GetValue(menu, null);
@@ -89,17 +81,17 @@ public class MenuTests : IDisposable
 				categories.Add(property.Category);
 		Assert.Equal(new string[] {"Options", "Form", "Gradient Panel", "Label Title", "Label Task 1", "Label Info", "Actions"}, categories.ToArray(typeof(string)));
 		// The single menu turns the form's background image off.
-		Assert.NotNull(Property(menu, "Form", "Background Color"));
-		Assert.Null(Property(menu, "Form", "Background Image"));
+		Assert.NotNull(Helpers.Property(menu, "Form", "Background Color"));
+		Assert.Null(Helpers.Property(menu, "Form", "Background Image"));
 
-		Property(menu, "Label Info", "Text").SetValue(menu.PropBag, "Welcome");
-		Property(menu, "Label Info", "Font Color").SetValue(menu.PropBag, Color.Red);
-		Property(menu, "Form", "Text").SetValue(menu.PropBag, "My CD");
+		Helpers.Property(menu, "Label Info", "Text").SetValue(menu.PropBag, "Welcome");
+		Helpers.Property(menu, "Label Info", "Font Color").SetValue(menu.PropBag, Color.Red);
+		Helpers.Property(menu, "Form", "Text").SetValue(menu.PropBag, "My CD");
 		Assert.Equal("Welcome", Helpers.Find(menu, "lblInfo").Text);
 		Assert.Equal(Color.Red, Helpers.Find(menu, "lblInfo").ForeColor);
 		Assert.Equal("My CD", menu.Text);
 
-		PropertyDescriptor run = Property(menu, "Actions", "Run");
+		PropertyDescriptor run = Helpers.Property(menu, "Actions", "Run");
 		Helpers.Answer(typeof(ActionEditor), delegate(Form editor)
 		{
 			((ComboBox)Helpers.Find(editor, "cbKind")).SelectedItem = "File";
@@ -125,7 +117,7 @@ public class MenuTests : IDisposable
 	{
 		CDMenu menu = CDMenuFactory.CreateCDMenu(typeof(CDAutorun));
 		Helpers.Show(menu);
-		PropertyDescriptor autorun = Property(menu, "Options", "Autorun");
+		PropertyDescriptor autorun = Helpers.Property(menu, "Options", "Autorun");
 		Helpers.Answer(typeof(ActionEditor), delegate(Form editor)
 		{
 			((ComboBox)Helpers.Find(editor, "cbKind")).SelectedItem = "File";
@@ -134,7 +126,7 @@ public class MenuTests : IDisposable
 		object value = autorun.GetValue(menu.PropBag);
 		Assert.Same(value, ((UITypeEditor)autorun.GetEditor(typeof(UITypeEditor))).EditValue(null, null, value));
 		Assert.Equal("None", autorun.Converter.ConvertToString(value));
-		Assert.Equal("Autorun", Property(menu, "Options", "Info").Converter.ConvertToString(null));
+		Assert.Equal("Autorun", Helpers.Property(menu, "Options", "Info").Converter.ConvertToString(null));
 	}
 
 	[Fact]

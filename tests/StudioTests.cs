@@ -101,11 +101,6 @@ public class StudioTests : IDisposable
 		return null;
 	}
 
-	private PropertyDescriptorFinder Grid
-	{
-		get { return new PropertyDescriptorFinder(((PropertyGrid)Helpers.Field(main, "propertyGrid")).SelectedObject); }
-	}
-
 	[Fact]
 	public void StartMakesItsOptionsAndProjectsFolderAndTheNextStartReadsThem()
 	{
@@ -210,8 +205,8 @@ public class StudioTests : IDisposable
 	{
 		New("Simple", "Edits");
 		CDMenu menu = CDMenuFactory.CDMenu;
-		Grid.Find("Button Install", "Text").SetValue(menu.PropBag, "Setup");
-		Grid.Find("Options", "CD Icon").SetValue(menu.PropBag, SystemIcons.Application);
+		Helpers.Property(menu, "Button Install", "Text").SetValue(menu.PropBag, "Setup");
+		Helpers.Property(menu, "Options", "CD Icon").SetValue(menu.PropBag, SystemIcons.Application);
 		Assert.Equal("Setup", Helpers.Find(menu, "btnInstall").Text);
 
 		Control panel = menu.DB.dataPanel;
@@ -434,26 +429,5 @@ public class StudioTests : IDisposable
 		chmls.WaitForExit();
 		foreach (string page in new string[] {"/index.html", "/projects.html", "/tools.html"})
 			Assert.Contains(page, pages);
-	}
-}
-
-/// <summary>
-/// Finds a property of the object the studio's grid shows by its category and name.
-/// </summary>
-public class PropertyDescriptorFinder
-{
-	private object fShown;
-
-	public PropertyDescriptorFinder(object shown)
-	{
-		fShown = shown;
-	}
-
-	public System.ComponentModel.PropertyDescriptor Find(string category, string name)
-	{
-		foreach (System.ComponentModel.PropertyDescriptor property in System.ComponentModel.TypeDescriptor.GetProperties(fShown))
-			if (property.Category == category && property.Name == name)
-				return property;
-		return null;
 	}
 }

@@ -25,7 +25,7 @@ namespace TD.SandBar
 		protected ToolbarItemBase(ToolStripItem item)
 		{
 			fItem = item;
-			fSeparator.Visible = false;
+			fSeparator.Available = false;
 			// A split button raises Activate from its button part only; its arrow opens the list.
 			ToolStripSplitButton split = item as ToolStripSplitButton;
 			if (split != null)
@@ -70,8 +70,8 @@ namespace TD.SandBar
 
 		public bool BeginGroup
 		{
-			get { return fSeparator.Visible; }
-			set { fSeparator.Visible = value; }
+			get { return fSeparator.Available; }
+			set { fSeparator.Available = value; }
 		}
 
 		public string ToolTipText
