@@ -20,11 +20,13 @@ public static class Helpers
 	}
 
 	/// <summary>
-	/// A new project folder with the studio's sub-folders, set as CDMenu.ProjectFolder.
+	/// A new project folder with the studio's sub-folders, set as CDMenu.ProjectFolder. It is in
+	/// the home folder, as the studio's projects are, where Mono's folder dialog finds it, and
+	/// joined to its parent with a backslash, as the studio joins it.
 	/// </summary>
 	public static string NewProject()
 	{
-		string folder = Path.Combine(Path.GetTempPath(), "cdmenus-tests/" + Guid.NewGuid().ToString("N") + "/Demo");
+		string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "cdmenus-tests/" + Guid.NewGuid().ToString("N")) + "\\Demo";
 		CDMenu.ProjectFolder = folder;
 		foreach (string sub in new string[] {CDMenu.MyFilesFolder, CDMenu.BinFolder, CDMenu.CDMenuFolder, CDMenu.DBFolder})
 			Directory.CreateDirectory(sub);
@@ -51,7 +53,7 @@ public static class Helpers
 	/// </summary>
 	public static string Script(string relativePath)
 	{
-		string path = Path.Combine(CDMenu.ProjectFolder, relativePath.Replace('\\', '/'));
+		string path = Path.Combine(CDMenu.ProjectFolder, relativePath).Replace('\\', '/');
 		Directory.CreateDirectory(Path.GetDirectoryName(path));
 		File.WriteAllText(path, "#!/bin/sh\necho ran >> \"$(dirname \"$0\")/marker.txt\"\n");
 		Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
@@ -104,15 +106,29 @@ public static class Helpers
 	}
 
 	/// <summary>
-	/// The property of a menu's property bag with the category and name, as the studio's grid
-	/// lists it.
+	/// The property of a menu's property bag that the row of the name under the category shows, as
+	/// a property grid lists and finds it.
 	/// </summary>
 	public static System.ComponentModel.PropertyDescriptor Property(CDMenu menu, string category, string name)
 	{
-		foreach (System.ComponentModel.PropertyDescriptor property in System.ComponentModel.TypeDescriptor.GetProperties(menu.PropBag))
-			if (property.Category == category && property.Name == name)
-				return property;
-		return null;
+		PropertyGrid grid = new PropertyGrid();
+		grid.SelectedObject = menu.PropBag;
+		GridItem root = grid.SelectedGridItem;
+		while (root.Parent != null)
+			root = root.Parent;
+		try
+		{
+			foreach (GridItem group in root.GridItems)
+				if (group.Label == category)
+					foreach (GridItem row in group.GridItems)
+						if (row.Label == name)
+							return row.PropertyDescriptor;
+			return null;
+		}
+		finally
+		{
+			grid.Dispose();
+		}
 	}
 
 	public static Control Find(Control parent, string name)
@@ -159,6 +175,28 @@ public static class Helpers
 		{
 			answer((string)Field(box, "msgbox_text"));
 			box.DialogResult = DialogResult.OK;
+		});
+	}
+
+	/// <summary>
+	/// Answers the next file or folder dialog: types the name into a file dialog's name box, or
+	/// goes up by the levels from the folder a folder dialog shows, and clicks Open or OK.
+	/// </summary>
+	public static void Choose(string fileName, int levelsUp)
+	{
+		Answer(typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), delegate(Form dialog)
+		{
+			foreach (Control control in dialog.Controls)
+			{
+				if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+					control.Text = fileName;
+				if (control is TreeView)
+					for (int i = 0; i < levelsUp; i++)
+						((TreeView)control).SelectedNode = ((TreeView)control).SelectedNode.Parent;
+			}
+			foreach (Control control in dialog.Controls)
+				if (control is Button && (control.Text == "Open" || control.Text == "OK"))
+					((Button)control).PerformClick();
 		});
 	}
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using PrivaRia.CDMenus;
@@ -110,6 +111,71 @@ public class MenuTests : IDisposable
 		Assert.Equal("My CD", opened.Text);
 		Assert.Equal("Setup\\run.sh", opened.actionInstall[1]);
 		menu.Dispose();
+	}
+
+	/// <summary>
+	/// Each row the grid shows for a type's templates reaches its own control: every text and
+	/// colour row keeps the value set through it, whatever other group has a row of its name.
+	/// </summary>
+	[Fact]
+	public void EveryRowOfTheGridKeepsItsOwnValue()
+	{
+		foreach (string name in new string[] {"Simple", "Package Software", "Single", "Professional"})
+		{
+			CDMenu menu = CDMenuFactory.CreateCDMenu(CDMenuFactory.GetCDMenu(name));
+			Helpers.Show(menu);
+			Hashtable values = new Hashtable();
+			foreach (PropertySpec spec in menu.PropBag.Properties)
+			{
+				PropertyDescriptor row = Helpers.Property(menu, spec.Category, spec.Name);
+				Assert.True(row != null, name + ": " + spec.Category + ", " + spec.Name);
+				object value = spec.Type == typeof(string) ? (object)spec.Category : Color.FromArgb(255, values.Count, 0, 0);
+				if (spec.Type == typeof(string) || spec.Type == typeof(Color))
+				{
+					row.SetValue(menu.PropBag, value);
+					values[row] = value;
+				}
+			}
+			foreach (PropertyDescriptor row in values.Keys)
+				Assert.Equal(values[row], row.GetValue(menu.PropBag));
+			Assert.Equal("Form", menu.Text);
+			menu.Dispose();
+		}
+	}
+
+	/// <summary>
+	/// Browse in the Action editor takes a file inside the project, or the project folder, as its
+	/// relative path, and leaves the path as it was for a file outside.
+	/// </summary>
+	[Fact]
+	public void BrowseTakesOnlyAPathInsideTheProject()
+	{
+		CDMenu menu = CDMenuFactory.CreateCDMenu(typeof(CDAutorun));
+		Helpers.Show(menu);
+		PropertyDescriptor autorun = Helpers.Property(menu, "Options", "Autorun");
+		string outside = Path.GetDirectoryName(CDMenu.ProjectFolder) + "/o.sh";
+		File.WriteAllText(outside, "");
+		File.WriteAllText(CDMenu.MyFilesFolder + "/in.sh", "");
+		string[] paths = new string[3];
+		Helpers.Answer(typeof(ActionEditor), delegate(Form editor)
+		{
+			ComboBox kind = (ComboBox)Helpers.Find(editor, "cbKind");
+			kind.SelectedItem = "File";
+			Helpers.Choose(outside, 0);
+			Helpers.Click(Helpers.Find(editor, "btnBrowse"));
+			paths[0] = Helpers.Find(editor, "txbPath").Text;
+			Helpers.Choose(CDMenu.MyFilesFolder.Replace('\\', '/') + "/in.sh", 0);
+			Helpers.Click(Helpers.Find(editor, "btnBrowse"));
+			paths[1] = Helpers.Find(editor, "txbPath").Text;
+			kind.SelectedItem = "Folder";
+			Helpers.Choose(null, 0);
+			Helpers.Click(Helpers.Find(editor, "btnBrowse"));
+			paths[2] = Helpers.Find(editor, "txbPath").Text;
+			((Button)Helpers.Find(editor, "btnCancel")).PerformClick();
+		});
+		object value = autorun.GetValue(menu.PropBag);
+		((UITypeEditor)autorun.GetEditor(typeof(UITypeEditor))).EditValue(null, null, value);
+		Assert.Equal(new string[] {"", "My Files/in.sh", ""}, paths);
 	}
 
 	[Fact]

@@ -208,6 +208,7 @@ public class StudioTests : IDisposable
 		Helpers.Property(menu, "Button Install", "Text").SetValue(menu.PropBag, "Setup");
 		Helpers.Property(menu, "Options", "CD Icon").SetValue(menu.PropBag, SystemIcons.Application);
 		Assert.Equal("Setup", Helpers.Find(menu, "btnInstall").Text);
+		Assert.NotEqual("Setup", menu.Text);
 
 		Control panel = menu.DB.dataPanel;
 		Helpers.Click(((PrivaRia.CDMenus.Components.DBNavigation)Helpers.Find(panel, "dbNavigation1")).AddCtrl);
@@ -224,6 +225,7 @@ public class StudioTests : IDisposable
 		Shown(Entry("menuItemOpen", "Edits")).PerformClick();
 		menu = CDMenuFactory.CDMenu;
 		Assert.Equal("Setup", Helpers.Find(menu, "btnInstall").Text);
+		Assert.Equal("Setup", Helpers.Property(menu, "Button Install", "Text").GetValue(menu.PropBag));
 		Assert.NotNull(menu.Options.Icon);
 		Assert.Equal("Reader", ((ListBox)Helpers.Find(menu, "lbSoftwares")).Text);
 	}

@@ -203,7 +203,8 @@ namespace System.Windows.Forms
 
 		/// <summary>
 		/// Describes one spec to the grid, with the spec's category, description, default, editor
-		/// and converter as attributes.
+		/// and converter as attributes. Named by category and name, since the grid finds a row's
+		/// property by its name; the row shows the spec's name.
 		/// </summary>
 		private class PropertySpecDescriptor : PropertyDescriptor
 		{
@@ -211,7 +212,7 @@ namespace System.Windows.Forms
 			private PropertyBag fBag;
 
 			public PropertySpecDescriptor(PropertySpec spec, PropertyBag bag)
-				: base(spec.Name, SpecAttributes(spec))
+				: base(spec.Category + "." + spec.Name, SpecAttributes(spec))
 			{
 				fSpec = spec;
 				fBag = bag;
@@ -229,6 +230,11 @@ namespace System.Windows.Forms
 				if (spec.ConverterType != null)
 					attributes.Add(new TypeConverterAttribute(spec.ConverterType));
 				return (Attribute[])attributes.ToArray(typeof(Attribute));
+			}
+
+			public override string DisplayName
+			{
+				get { return fSpec.Name; }
 			}
 
 			public override Type ComponentType

@@ -151,8 +151,9 @@ namespace PrivaRia.CDMenus.Forms
 		}
         public static String GetRelativePath(String aFileName)
 		{
-            // The project folder itself maps to an empty relative path.
-            if (ProjectFolder.ToLower() == (aFileName.ToLower()))
+            // The project folder itself maps to an empty relative path, whichever separators
+            // either uses.
+            if (ProjectFolder.Replace('\\', '/').ToLower() == (aFileName.Replace('\\', '/').ToLower()))
 			{
 				return "";				
 			}

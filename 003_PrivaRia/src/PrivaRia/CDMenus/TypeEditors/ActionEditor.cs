@@ -151,7 +151,8 @@ namespace PrivaRia.CDMenus.TypeEditors
 				if (fileDialog.ShowDialog(this) == DialogResult.OK)
 					path = fileDialog.FileName;
 			}
-			if (path != null)
+			// A path outside the project has no relative path: the choice is not taken.
+			if (path != null && vbAccelerator.Components.Shell.FolderBrowser.IsWithin(path, CDMenu.ProjectFolder))
 				txbPath.Text = CDMenu.GetRelativePath(path);
 		}
 

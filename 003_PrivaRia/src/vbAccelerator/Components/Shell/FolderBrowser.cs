@@ -5,7 +5,8 @@ namespace vbAccelerator.Components.Shell
 {
 	/// <summary>
 	/// Folder chooser; it shows Windows Forms' own folder dialog, starting at InitialPath, or at
-	/// RootPath when InitialPath is empty.
+	/// RootPath when InitialPath is empty. A folder outside RootPath is not taken: the dialog then
+	/// ends as cancelled.
 	/// </summary>
 	public class FolderBrowser
 	{
@@ -51,9 +52,19 @@ namespace vbAccelerator.Components.Shell
 			dialog.ShowNewFolderButton = !fNoNewFolderButton;
 			dialog.SelectedPath = fInitialPath != null && fInitialPath != "" ? fInitialPath : fRootPath;
 			DialogResult result = dialog.ShowDialog();
+			if (result == DialogResult.OK && !IsWithin(dialog.SelectedPath, fRootPath))
+				result = DialogResult.Cancel;
 			if (result == DialogResult.OK)
 				fSelectedPath = dialog.SelectedPath;
 			return result;
+		}
+
+		/// <summary>
+		/// Whether path is root or lies under it, whichever separators they use; case is ignored.
+		/// </summary>
+		public static bool IsWithin(string path, string root)
+		{
+			return (path.Replace('\\', '/') + "/").ToLower().StartsWith(root.Replace('\\', '/').TrimEnd('/').ToLower() + "/");
 		}
 
 		/// <summary>
