@@ -23,8 +23,17 @@ public class DataTests : IDisposable
 
 	public DataTests()
 	{
+		Open(typeof(CDSimple), "lbSoftwares");
+	}
+
+	/// <summary>
+	/// A new project with a menu of the type, its database and its data panel; listName names the
+	/// menu's list.
+	/// </summary>
+	private void Open(Type type, string listName)
+	{
 		Helpers.NewProject();
-		menu = CDMenuFactory.CreateCDMenu(typeof(CDSimple));
+		menu = CDMenuFactory.CreateCDMenu(type);
 		menu.DB.CreateDB();
 		menu.DB.OpenDB();
 		menu.InitializeDataBindings();
@@ -34,7 +43,7 @@ public class DataTests : IDisposable
 		Helpers.Show(menu);
 		Helpers.Show(studio);
 		navigation = (DBNavigation)Helpers.Find(menu.DB.dataPanel, "dbNavigation1");
-		list = (ListBox)Helpers.Find(menu, "lbSoftwares");
+		list = (ListBox)Helpers.Find(menu, listName);
 	}
 
 	public void Dispose()
@@ -62,14 +71,23 @@ public class DataTests : IDisposable
 	}
 
 	/// <summary>
-	/// Runs the File Addition Wizard from the panel over folder and returns the titles it added.
+	/// Runs the File Addition Wizard from the panel over folder, or, when folder is null, over the
+	/// folder two levels above the last run's chosen with its "...", and returns the titles it
+	/// added.
 	/// </summary>
 	private string RunWizard(string folder, bool subFolders, int extensions)
 	{
 		int before = Actions.Rows.Count;
 		Helpers.Answer(typeof(FileAdditionWizard), delegate(Form form)
 		{
-			Helpers.Find(form, "txbFolder").Text = folder;
+			if (folder != null)
+				Helpers.Find(form, "txbFolder").Text = folder;
+			else
+			{
+				// Browse, and go up from the folder the chooser starts at, the last run's.
+				Helpers.Choose(null, 2);
+				Helpers.Click(Helpers.Find(form, "btnBrowse"));
+			}
 			((CheckBox)Helpers.Find(form, "chBSubFolder")).Checked = subFolders;
 			((ComboBox)Helpers.Find(form, "cbExtensions")).SelectedIndex = extensions;
 			Button next = (Button)Helpers.Field(Helpers.Find(form, "wizard"), "btnNext");
@@ -104,17 +122,6 @@ public class DataTests : IDisposable
 		Helpers.Click(navigation.PreviousCtrl);
 		Assert.Equal("Beta", Helpers.Find(menu, "lblTitle").Text);
 
-		Helpers.Answer(typeof(TextEditor), delegate(Form form)
-		{
-			((TextEditor)form).TxtBox.Text = "Second program";
-			((Button)Helpers.Find(form, "btnOK")).PerformClick();
-		});
-		Helpers.Click(Helpers.Find(menu.DB.dataPanel, "btnInfo"));
-		// Mono's EndCurrentEdit does not read the bound box; the box writes its text to the row
-		// when the focus leaves it.
-		Helpers.Leave(Helpers.Find(menu.DB.dataPanel, "txbInfo"));
-		Assert.Equal("Second program", Actions.Rows[1]["info"]);
-
 		Helpers.Answer(typeof(ActionEditor), delegate(Form form)
 		{
 			((ComboBox)Helpers.Find(form, "cbKind")).SelectedItem = "File";
@@ -137,7 +144,6 @@ public class DataTests : IDisposable
 		DataTable saved = Reopen();
 		Assert.Equal(3, saved.Rows.Count);
 		DataRow beta = saved.Select("software_title = 'Beta'")[0];
-		Assert.Equal("Second program", beta["info"]);
 		Assert.Equal("File", beta["parameter1"]);
 		Assert.Equal("My Files\\beta.sh", beta["parameter2"]);
 		DataRow gamma = saved.Select("software_title = 'gamma'")[0];
@@ -163,6 +169,36 @@ public class DataTests : IDisposable
 		Assert.Equal("Edited", saved.Rows[0]["software_title"]);
 	}
 
+	/// <summary>
+	/// After a saved record is deleted, Install in the Simple and the Package Software menu starts
+	/// the action of the record selected in the list.
+	/// </summary>
+	[Fact]
+	public void InstallAfterADeleteStartsTheSelectedRecord()
+	{
+		foreach (Type type in new Type[] {typeof(CDSimple), typeof(CDPackage)})
+		{
+			if (type == typeof(CDPackage))
+				Open(type, "lbPackages");
+			foreach (string title in new string[] {"Alpha", "Beta", "Gamma"})
+			{
+				DataRow row = Actions.NewRow();
+				row["software_title"] = title;
+				row["parameter1"] = "File";
+				row["parameter2"] = "My Files\\" + title + "\\setup.sh";
+				Actions.Rows.Add(row);
+				Helpers.Script("My Files\\" + title + "\\setup.sh");
+			}
+			menu.DB.SaveDB();
+			Helpers.Click(navigation.FirstCtrl);
+			Helpers.Click(navigation.DeleteCtrl);
+			list.SelectedIndex = 1;
+			Helpers.Click(Helpers.Find(menu, "btnInstall"));
+			Assert.True(Helpers.WaitFor(CDMenu.MyFilesFolder + "/Gamma/marker.txt", 30), type.Name);
+			Assert.False(File.Exists(CDMenu.MyFilesFolder + "/Beta/marker.txt"));
+		}
+	}
+
 	[Fact]
 	public void TheWizardAddsTheChosenGroupWithOrWithoutSubFolders()
 	{
@@ -175,5 +211,9 @@ public class DataTests : IDisposable
 		Assert.Equal("f a", RunWizard(folder, true, 1));
 		Assert.Equal("g c d", RunWizard(folder, true, 2));
 		Assert.Equal(5, RunWizard(folder, false, 3).Split(' ').Length);
+
+		// The folder above the project is not taken: the wizard stays on My Files.
+		File.WriteAllText(Path.GetDirectoryName(CDMenu.ProjectFolder.Replace('\\', '/')) + "/outside.exe", "");
+		Assert.Equal("f a", RunWizard(null, true, 1));
 	}
 }

@@ -230,6 +230,59 @@ public class StudioTests : IDisposable
 		Assert.Equal("Reader", ((ListBox)Helpers.Find(menu, "lbSoftwares")).Text);
 	}
 
+	/// <summary>
+	/// In the Data tab, what the user types reaches the row when Enter ends it, when the user
+	/// moves to another record, and at File > Save, as do the Info editor's text and an action
+	/// chosen with "..."; the preview and the panel show them, and Escape puts the title back.
+	/// </summary>
+	[Fact]
+	public void DataTabEditsReachThePreviewAndTheSavedDatabase()
+	{
+		New("Simple", "Typed");
+		CDMenu menu = CDMenuFactory.CDMenu;
+		Control panel = menu.DB.dataPanel;
+		PrivaRia.CDMenus.Components.DBNavigation navigation = (PrivaRia.CDMenus.Components.DBNavigation)Helpers.Find(panel, "dbNavigation1");
+		Control title = Helpers.Find(panel, "txbTitle");
+		Helpers.Click(navigation.AddCtrl);
+		Helpers.Click(navigation.AddCtrl);
+		Helpers.Click(navigation.FirstCtrl);
+		title.Text = "First Typed";
+		Helpers.Key(title, Keys.Enter);
+		Assert.Equal("First Typed", Helpers.Find(menu, "lblTitle").Text);
+		Helpers.Click(navigation.NextCtrl);
+
+		Helpers.Answer(typeof(PrivaRia.CDMenus.TypeEditors.TextEditor), delegate(Form editor)
+		{
+			((PrivaRia.CDMenus.TypeEditors.TextEditor)editor).TxtBox.Text = "Info From Editor";
+			((Button)Helpers.Find(editor, "btnOK")).PerformClick();
+		});
+		Helpers.Click(Helpers.Find(panel, "btnInfo"));
+		Assert.Equal("Info From Editor", Helpers.Find(menu, "lblinfo").Text);
+		Helpers.Answer(typeof(PrivaRia.CDMenus.TypeEditors.ActionEditor), delegate(Form editor)
+		{
+			((ComboBox)Helpers.Find(editor, "cbKind")).SelectedItem = "Folder";
+			((Button)Helpers.Find(editor, "btnOK")).PerformClick();
+		});
+		Helpers.Click(Helpers.Find(panel, "btnAction"));
+		Assert.Equal("Folder", Helpers.Find(panel, "lblAction").Text);
+		title.Text = "Escaped";
+		Helpers.Key(title, Keys.Escape);
+		Assert.Equal("title", title.Text);
+		title.Text = "Moved Typed";
+		Helpers.Click(navigation.FirstCtrl);
+		Helpers.Click(navigation.NextCtrl);
+		Assert.Equal("Moved Typed", title.Text);
+		title.Text = "Saved Typed";
+		Click("menuItemSave");
+
+		PrivaRia.CDMenus.DB.PackageDB saved = new PrivaRia.CDMenus.DB.PackageDB();
+		saved.OpenDB();
+		string rows = "";
+		foreach (System.Data.DataRow row in saved.actionsDT.Rows)
+			rows += row["id"] + "|" + row["software_title"] + "|" + row["info"] + "|" + row["parameter1"] + "\n";
+		Assert.Equal("1|First Typed||None\n2|Saved Typed|Info From Editor|Folder\n", rows);
+	}
+
 	[Fact]
 	public void SaveAndRunStartsThePlayerAndStopOrCloseEndsIt()
 	{

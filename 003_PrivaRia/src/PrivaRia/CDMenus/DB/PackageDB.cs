@@ -136,7 +136,10 @@ namespace PrivaRia.CDMenus.DB
 			try
 			{
 				// Writes every added, changed and deleted row back through the commands built in
-				// OpenDB; calling this before OpenDB leaves dataAdapter null.
+				// OpenDB; calling this before OpenDB leaves dataAdapter null. The data panel's
+				// pending edit goes first.
+				if (fDataPanel != null)
+					((SimpleDataPanel)fDataPanel).EndEdit();
 				dataAdapter.Update(DS, "actions");
 			}
 			catch (SQLiteException e)

@@ -406,6 +406,7 @@ namespace PrivaRia.CDMenus.DB
 				row["parameter3"] = actionEditor.Action[2];
 				row["parameter4"] = actionEditor.Action[3];
 				row["parameter5"] = actionEditor.Action[4];
+				EndEdit();
 			}
 		}
 
@@ -414,6 +415,7 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		private void AddItem_Click(object sender, EventArgs e)
 		{
+			EndEdit();
 			// A new row without a file gets the "None" action and the default title.
 			AddFile("title", "");
 			// Moves to the last row, where Rows.Add put the new one.
@@ -446,7 +448,7 @@ namespace PrivaRia.CDMenus.DB
 				// title right away.
 				if(e.KeyValue == 13)
 				{
-					this.BindingContext[simpleDB.actionsDT].EndCurrentEdit();
+					EndEdit();
 					e.Handled = false;
 
 					txbTitle.Select( 0, txbTitle.Text.Length );
@@ -486,6 +488,7 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		private void FirstItem_Click(object sender, EventArgs e)
 		{
+			EndEdit();
 			this.BindingContext[simpleDB.actionsDT].Position = 0;
 		}
 
@@ -494,6 +497,7 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		private void PreviousItem_Click(object sender, EventArgs e)
 		{
+			EndEdit();
 			// The binding manager keeps Position within 0 to Count - 1, so going past either end
 			// does nothing.
 			this.BindingContext[simpleDB.actionsDT].Position--;
@@ -504,6 +508,7 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		private void NextItem_Click(object sender, EventArgs e)
 		{
+			EndEdit();
 			this.BindingContext[simpleDB.actionsDT].Position++;
 		}
 
@@ -512,6 +517,7 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		private void LastItem_Click(object sender, EventArgs e)
 		{
+			EndEdit();
 			this.BindingContext[simpleDB.actionsDT].Position = this.BindingContext[simpleDB.actionsDT].Count - 1;
 		}
 		#endregion
@@ -532,6 +538,9 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		private void Position_ChangedOfCDMenu(object sender, EventArgs e)
 		{
+			// A move in the preview's list ends the edit of the row the panel still shows.
+			if (this.BindingContext[simpleDB.actionsDT].Position != CDMenuFactory.CDMenu.BindingContext[simpleDB.actionsDT].Position)
+				EndEdit();
 			this.BindingContext[simpleDB.actionsDT].Position = CDMenuFactory.CDMenu.BindingContext[simpleDB.actionsDT].Position;
 		}		
 		#endregion
@@ -546,7 +555,7 @@ namespace PrivaRia.CDMenus.DB
 			{
 				if(e.KeyValue == 13)
 				{
-					this.BindingContext[simpleDB.actionsDT].EndCurrentEdit();
+					EndEdit();
 					e.Handled = false;
 					
 					txbInfo.SelectAll();
@@ -575,11 +584,11 @@ namespace PrivaRia.CDMenus.DB
 			
 			if(aTextEditor.ShowDialog() == DialogResult.OK)
 			{
-				// Writing to the text box alone does not reach the row; EndCurrentEdit pushes the
-				// new text into the info column.
+				// Writing to the text box alone does not reach the row; EndEdit pushes the new text
+				// into the info column.
 				txbInfo.Text = aTextEditor.TxtBox.Text;
 
-				this.BindingContext[simpleDB.actionsDT].EndCurrentEdit();
+				EndEdit();
 			}
 		}
 		#endregion
@@ -589,6 +598,7 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		private void WizardItem_Click(object sender, EventArgs e)
 		{
+			EndEdit();
 			if(wizard.ShowDialog(this) == DialogResult.OK)
 			{
 				// Each file the wizard added came through AddFile and was appended, so the last
@@ -596,6 +606,25 @@ namespace PrivaRia.CDMenus.DB
 				this.BindingContext[simpleDB.actionsDT].Position = this.BindingContext[simpleDB.actionsDT].Count-1;
 				UpdateControls();
 			}
+		}
+
+		/// <summary>
+		/// Ends the edit of the current row, if there is one, with what the Title and Info boxes
+		/// show. Mono's EndCurrentEdit does not read bound controls, so their bindings write them
+		/// first.
+		/// </summary>
+		public void EndEdit()
+		{
+			if (this.BindingContext[simpleDB.actionsDT].Position < 0)
+				return;
+			txbTitle.DataBindings["Text"].WriteValue();
+			txbInfo.DataBindings["Text"].WriteValue();
+			this.BindingContext[simpleDB.actionsDT].EndCurrentEdit();
+			// Nor do Mono's binding managers show a changed row again: the panel's and the
+			// preview's bindings read it.
+			foreach (BindingManagerBase manager in new BindingManagerBase[] {this.BindingContext[simpleDB.actionsDT], CDMenuFactory.CDMenu.BindingContext[simpleDB.actionsDT]})
+				foreach (Binding binding in manager.Bindings)
+					binding.ReadValue();
 		}
 
 		/// <summary>

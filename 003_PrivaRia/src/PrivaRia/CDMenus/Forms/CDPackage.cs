@@ -355,15 +355,15 @@ namespace PrivaRia.CDMenus.Forms
 
 		private void btnInstall_Click(object sender, System.EventArgs e)
 		{
-			// The selected row is read from the form's BindingContext position for the table,
-			// which is the position the list box moves.
+			// The selected row is the current row of the form's BindingContext for the table,
+			// which the list box moves; the list leaves out deleted rows, Rows does not.
 			System.Data.DataTable table = this.DB.DS.Tables["actions"];
-			// An empty table makes the click do nothing, so Rows[i] is never indexed when there is
+			// An empty list makes the click do nothing, so Rows[i] is never indexed when there is
 			// no row.
-			if (table.Rows.Count>0)
+			if (this.BindingContext[table].Count>0)
 			{
 				ActionParameters parameters = new ActionParameters();
-				int i=this.BindingContext[table].Position;
+				int i=table.Rows.IndexOf(((System.Data.DataRowView)this.BindingContext[table].Current).Row);
 				
 				// Each of the five parameter columns is converted with ToString, so a DBNull value
 				// becomes an empty string.

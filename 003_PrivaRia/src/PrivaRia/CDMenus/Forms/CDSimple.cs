@@ -324,13 +324,13 @@ namespace PrivaRia.CDMenus.Forms
 			DataTable dtActions = DB.DS.Tables["actions"];
 			
 			// With no rows the position is meaningless, so nothing is started.
-			if( dtActions.Rows.Count > 0 )
+			if( this.BindingContext[dtActions].Count > 0 )
 			{
 
 				ActionParameters actpar = new ActionParameters();
-				// The binding position is the row shown in the list, so the five parameters come
-				// from the selected program.
-				int nCurRow = this.BindingContext[dtActions].Position;
+				// The binding's current row is the one selected in the list, so the five parameters
+				// come from the selected program; the list leaves out deleted rows, Rows does not.
+				int nCurRow = dtActions.Rows.IndexOf(((DataRowView)this.BindingContext[dtActions].Current).Row);
 				actpar.Parameters[0] = dtActions.Rows[nCurRow]["parameter1"].ToString();
 				actpar.Parameters[1] = dtActions.Rows[nCurRow]["parameter2"].ToString();
 				actpar.Parameters[2] = dtActions.Rows[nCurRow]["parameter3"].ToString();
