@@ -384,6 +384,38 @@ public class StudioTests : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Each language the translator lists has a file of its own: what is saved for one entry
+	/// shows under no other.
+	/// </summary>
+	[Fact]
+	public void EachLanguageTheTranslatorListsHasItsOwnFile()
+	{
+		string[] shipped = Directory.GetFiles(main.Paths.LanguageFolder);
+		try
+		{
+			Translator translator = OpenTranslator();
+			ComboBox languages = (ComboBox)Helpers.Find(translator, "cbLanguage");
+			ListView texts = (ListView)Helpers.Find(translator, "lvTexts");
+			for (int i = 0; i < languages.Items.Count; i++)
+			{
+				languages.SelectedIndex = i;
+				ListViewItem file = texts.FindItemWithText("File");
+				Assert.True(file.SubItems[1].Text == "", languages.Text + " shows " + file.SubItems[1].Text);
+				file.Selected = true;
+				Helpers.Find(translator, "txbTranslation").Text = languages.Text;
+				((Button)Helpers.Find(translator, "btnSave")).PerformClick();
+			}
+			translator.Close();
+		}
+		finally
+		{
+			foreach (string file in Directory.GetFiles(main.Paths.LanguageFolder))
+				if (Array.IndexOf(shipped, file) < 0)
+					File.Delete(file);
+		}
+	}
+
 	[Fact]
 	public void AboutShowsTheVersion()
 	{

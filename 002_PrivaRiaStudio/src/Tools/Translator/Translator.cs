@@ -29,7 +29,8 @@ namespace PrivaRia.Studio.Tools.Translator
 			InitializeComponent();
 			foreach (CultureInfo culture in CultureInfo.GetCultures(CultureTypes.NeutralCultures))
 			{
-				if (culture.Name != "" && culture.TwoLetterISOLanguageName != "en" && culture.TwoLetterISOLanguageName.Length == 2)
+				// Only a culture named by its two-letter code: the language file is named by that code.
+				if (culture.Name == culture.TwoLetterISOLanguageName && culture.Name != "en")
 					cbLanguage.Items.Add(culture);
 			}
 			cbLanguage.SelectedIndex = 0;
