@@ -153,7 +153,7 @@ public class DataTests : IDisposable
 	}
 
 	[Fact]
-	public void AnItemSavedInTheSameSessionCanBeEditedDeletedAndSavedAgain()
+	public void AnItemSavedInTheSameSessionCanBeEditedDeletedAndSavedAgainUntilNoneIsLeft()
 	{
 		Helpers.Click(navigation.AddCtrl);
 		Helpers.Click(navigation.AddCtrl);
@@ -167,6 +167,14 @@ public class DataTests : IDisposable
 		DataTable saved = Reopen();
 		Assert.Equal(1, saved.Rows.Count);
 		Assert.Equal("Edited", saved.Rows[0]["software_title"]);
+
+		// With every record deleted, Save keeps none, and Add starts a new one.
+		Helpers.Click(navigation.DeleteCtrl);
+		menu.DB.SaveDB();
+		Assert.Equal(0, Reopen().Rows.Count);
+		Helpers.Click(navigation.AddCtrl);
+		menu.DB.SaveDB();
+		Assert.Equal(1, Reopen().Rows.Count);
 	}
 
 	/// <summary>

@@ -615,7 +615,7 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		public void EndEdit()
 		{
-			if (this.BindingContext[simpleDB.actionsDT].Position < 0)
+			if (this.BindingContext[simpleDB.actionsDT].Position < 0 || this.BindingContext[simpleDB.actionsDT].Count == 0)
 				return;
 			txbTitle.DataBindings["Text"].WriteValue();
 			txbInfo.DataBindings["Text"].WriteValue();
