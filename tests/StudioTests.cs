@@ -101,6 +101,19 @@ public class StudioTests : IDisposable
 		return null;
 	}
 
+	/// <summary>
+	/// Opens the translator on language and types translation for the text "File".
+	/// </summary>
+	private Translator Translate(string language, string translation)
+	{
+		Translator translator = OpenTranslator();
+		ComboBox languages = (ComboBox)Helpers.Find(translator, "cbLanguage");
+		languages.SelectedIndex = languages.FindStringExact(language);
+		((ListView)Helpers.Find(translator, "lvTexts")).FindItemWithText("File").Selected = true;
+		Helpers.Find(translator, "txbTranslation").Text = translation;
+		return translator;
+	}
+
 	[Fact]
 	public void StartMakesItsOptionsAndProjectsFolderAndTheNextStartReadsThem()
 	{
@@ -358,12 +371,7 @@ public class StudioTests : IDisposable
 		string italian = main.Paths.LanguageFolder + "/it.txt";
 		try
 		{
-			Translator translator = OpenTranslator();
-			ComboBox languages = (ComboBox)Helpers.Find(translator, "cbLanguage");
-			languages.SelectedIndex = languages.FindStringExact("Italian");
-			ListView texts = (ListView)Helpers.Find(translator, "lvTexts");
-			texts.FindItemWithText("File").Selected = true;
-			Helpers.Find(translator, "txbTranslation").Text = "Archivio";
+			Translator translator = Translate("Italian", "Archivio");
 			((Button)Helpers.Find(translator, "btnSave")).PerformClick();
 			translator.Close();
 			Assert.True(File.Exists(italian));
@@ -465,11 +473,7 @@ public class StudioTests : IDisposable
 		string french = main.Paths.LanguageFolder + "/fr.txt";
 		try
 		{
-			Translator translator = OpenTranslator();
-			ComboBox languages = (ComboBox)Helpers.Find(translator, "cbLanguage");
-			languages.SelectedIndex = languages.FindStringExact("French");
-			((ListView)Helpers.Find(translator, "lvTexts")).FindItemWithText("File").Selected = true;
-			Helpers.Find(translator, "txbTranslation").Text = "Fichier";
+			Translator translator = Translate("French", "Fichier");
 
 			string[] refusals = new string[2];
 			bool stayed = false;
