@@ -168,8 +168,10 @@ public class DataTests : IDisposable
 		Assert.Equal(1, saved.Rows.Count);
 		Assert.Equal("Edited", saved.Rows[0]["software_title"]);
 
-		// With every record deleted, Save keeps none, and Add starts a new one.
+		// With every record deleted, the menu's list and the saved database hold none, and Add
+		// starts a new one.
 		Helpers.Click(navigation.DeleteCtrl);
+		Assert.Empty(list.Items);
 		menu.DB.SaveDB();
 		Assert.Equal(0, Reopen().Rows.Count);
 		Helpers.Click(navigation.AddCtrl);

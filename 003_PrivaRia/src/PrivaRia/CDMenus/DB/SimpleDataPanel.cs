@@ -538,6 +538,10 @@ namespace PrivaRia.CDMenus.DB
 		/// </summary>
 		private void Position_ChangedOfCDMenu(object sender, EventArgs e)
 		{
+			// With no row left, the panel's own list takes the delete; a Position set would end
+			// an edit at a position that no longer exists.
+			if (this.BindingContext[simpleDB.actionsDT].Count == 0)
+				return;
 			// A move in the preview's list ends the edit of the row the panel still shows.
 			if (this.BindingContext[simpleDB.actionsDT].Position != CDMenuFactory.CDMenu.BindingContext[simpleDB.actionsDT].Position)
 				EndEdit();
