@@ -13,7 +13,8 @@ namespace TD.SandBar
 
 	/// <summary>
 	/// An item on a bar or in a menu. BeginGroup shows a separator before it; a click raises
-	/// Activate with the item as sender.
+	/// Activate with the item as sender, except on a menu entry with a submenu, whose click only
+	/// opens the submenu.
 	/// </summary>
 	public class ToolbarItemBase
 	{
@@ -46,6 +47,9 @@ namespace TD.SandBar
 
 		private void Item_Click(object sender, EventArgs e)
 		{
+			ToolStripMenuItem menuItem = fItem as ToolStripMenuItem;
+			if (menuItem != null && menuItem.HasDropDownItems)
+				return;
 			if (Activate != null)
 				Activate(this, e);
 		}
