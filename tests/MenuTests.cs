@@ -68,6 +68,11 @@ public class MenuTests : IDisposable
 			}
 			opened.Dispose();
 		}
+
+		// A file that holds anything but a menu and the values it saves is not opened.
+		using (Stream other = File.Create(file))
+			new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(other, new Hashtable());
+		Assert.Throws<System.Runtime.Serialization.SerializationException>(delegate { CDMenuFactory.OpenCDMenu(file, true); });
 	}
 
 	[Fact]

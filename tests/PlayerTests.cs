@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -142,6 +143,16 @@ public class PlayerTests : IDisposable
 			LinkLabel task1 = (LinkLabel)Helpers.Find(menu, "lblTask1");
 			Helpers.Raise(task1, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(task1.Links[0]));
 			Assert.True(Helpers.WaitFor(taskMarker, 30));
+
+			// The window is dragged by its title, then by its own background.
+			foreach (Control grabbed in new Control[] {title, menu})
+			{
+				Helpers.Raise(grabbed, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+				Helpers.Raise(grabbed, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 6, 6, 0));
+				Helpers.Raise(grabbed, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 6, 6, 0));
+				Point offset = grabbed == menu ? new Point(5, 5) : new Point(title.Left + 5, title.Top + 5);
+				Assert.Equal(new Point(Control.MousePosition.X - offset.X, Control.MousePosition.Y - offset.Y), menu.Location);
+			}
 
 			Helpers.Click(Helpers.Find(menu, "pictureBox1"));
 			Assert.False(menu.Visible);

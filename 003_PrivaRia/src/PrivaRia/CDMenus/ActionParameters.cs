@@ -54,9 +54,8 @@ namespace PrivaRia.CDMenus
 		}
 
 		public void CopyParameters(ActionParameters actParam) {
-			// Copies only slots 0 to Count-2, so the last parameter slot is never copied into
-			// actParam.
-			for (int x=0;x < Count-1;x++) {
+			// Copies every slot into actParam.
+			for (int x=0;x < Count;x++) {
 				actParam[x] = this[x];
 			}
 		}

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Collections;
+using System.Drawing;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
@@ -79,10 +81,42 @@ namespace PrivaRia.CDMenus
 				aFile = File.Open(aFileName,FileMode.Open); 
 
 			BinaryFormatter binFormat = new BinaryFormatter();
-			CDMenu = (CDMenu)binFormat.Deserialize(aFile);
-			aFile.Close();
+			binFormat.Binder = new CDMenuBinder();
+			try
+			{
+				CDMenu = (CDMenu)binFormat.Deserialize(aFile);
+			}
+			finally
+			{
+				aFile.Close();
+			}
 
 			return CDMenu;			
+		}
+
+		/// <summary>
+		/// The types a menu file may name besides the registered menus: the values their templates
+		/// save.
+		/// </summary>
+		private static Type[] savedTypes = new Type[] {typeof(ArrayList), typeof(Color), typeof(Font), typeof(FontStyle),
+			typeof(GraphicsUnit), typeof(Icon), typeof(Size), typeof(Bitmap), typeof(System.Drawing.Imaging.Metafile),
+			typeof(System.Drawing.Drawing2D.LinearGradientMode)};
+
+		/// <summary>
+		/// Lets the formatter bind only a registered menu or a saved value's type, as it binds them
+		/// without a binder; a menu file that names any other type is not opened.
+		/// </summary>
+		private class CDMenuBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				ArrayList types = new ArrayList(cdMenusList.Values);
+				types.AddRange(savedTypes);
+				foreach (Type type in types)
+					if (type.FullName == typeName && type.Assembly.GetName().Name == assemblyName.Split(',')[0])
+						return null;
+				throw new SerializationException("A menu file holds no " + typeName + ".");
+			}
 		}
 
 		public static Type GetCDMenu(string strClass)

@@ -98,13 +98,12 @@ namespace PrivaRia.CDMenus.DB
 				fDS = new DataSet();
 				collectionDS = new PrivaRia.CDMenus.DB.CollectionDB.CollectionDS();
 
-				// Filling before the mappings exist leaves the three result sets named Table,
-				// Table1 and Table2 for this fill; the mappings added below apply to later fills
-				// and updates through this adapter.
-				dataAdapter.Fill(collectionDS);
+				// The mappings come before the fill, so the three result sets load into the typed
+				// groups, collections and softwares tables, which SaveDB then updates.
 				dataAdapter.TableMappings.Add("Table", "groups");
 				dataAdapter.TableMappings.Add("Table1", "collections");
 				dataAdapter.TableMappings.Add("Table2", "softwares");
+				dataAdapter.Fill(collectionDS);
 				fDS = collectionDS;
 				createInsertCommand();
 				

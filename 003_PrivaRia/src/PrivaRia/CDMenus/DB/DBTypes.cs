@@ -1,5 +1,3 @@
-using System.Data.SQLite;
-
 namespace PrivaRia.CDMenus.DB
 {
 	#region "Simple Delegates used for callbacks"

@@ -16,8 +16,6 @@ namespace PrivaRia.CDMenus.DB
 	/// Summary description for DataBase.
 	/// </summary>
 	/// 
-	public delegate void DBEvent();
-
 	public class DataBase
 	{
 		#region Variables
@@ -120,7 +118,8 @@ namespace PrivaRia.CDMenus.DB
 	
 		public virtual void OpenDB()
 		{
-			OpeningDB();
+			if (OpeningDB != null)
+				OpeningDB();
 		}
 
 		public virtual void SaveDB()

@@ -408,6 +408,7 @@ namespace PrivaRia.CDMenus.DB
 				row["parameter5"] = actionEditor.Action[4];
 				EndEdit();
 			}
+			actionEditor.Dispose();
 		}
 
 		/// <summary>
@@ -594,6 +595,7 @@ namespace PrivaRia.CDMenus.DB
 
 				EndEdit();
 			}
+			aTextEditor.Dispose();
 		}
 		#endregion
 

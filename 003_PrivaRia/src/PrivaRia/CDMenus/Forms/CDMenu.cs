@@ -225,6 +225,7 @@ namespace PrivaRia.CDMenus.Forms
 			fPropertyBag.GetValue +=new PropertySpecEventHandler(propertysGetValue);
 			fPropertyBag.SetValue +=new PropertySpecEventHandler(propertysSetValue);
             fProcessManager = new ProcessManager();
+			CtrlMove = this;
 		}
 			
 		private void CDMenu_Load(object sender, EventArgs e)
@@ -274,6 +275,7 @@ namespace PrivaRia.CDMenus.Forms
 
 		protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
 		{
+			base.OnMouseMove(e);
 			if (ClientMoveable)
 			{
 				if (isMouseDown)
@@ -287,6 +289,7 @@ namespace PrivaRia.CDMenus.Forms
 
 		protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
 		{
+			base.OnMouseDown(e);
 			if (ClientMoveable)
 			{
 				if (e.Button==System.Windows.Forms.MouseButtons.Left)
@@ -294,9 +297,9 @@ namespace PrivaRia.CDMenus.Forms
 					int mouseX = -e.X; 
 					int mouseY = -e.Y;
 					// The click point is negated and mapped from the form's screen space into the
-					// grabbed control's client space. OnMouseMove adds this offset to the cursor's
-					// screen position, so the form keeps the same spot under the cursor while
-					// dragging.
+					// grabbed control's client space; a press on the form itself grabs the form.
+					// OnMouseMove adds this offset to the cursor's screen position, so the form
+					// keeps the same spot under the cursor while dragging.
 					mouseOffset = CtrlMove.PointToClient(base.PointToScreen(new Point(mouseX, mouseY)));
 					isMouseDown = true;
 				}
@@ -305,6 +308,7 @@ namespace PrivaRia.CDMenus.Forms
 	
 		protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
 		{
+			base.OnMouseUp(e);
 			if (ClientMoveable)
 			{
 				if (e.Button==System.Windows.Forms.MouseButtons.Left)
@@ -335,9 +339,10 @@ namespace PrivaRia.CDMenus.Forms
 		private void ControlMovable_MouseDown(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 				// This must be set before OnMouseDown runs, because the offset calculation reads
-				// CtrlMove.
+				// CtrlMove; the form is the grabbed control again for a press on the form itself.
 				CtrlMove = (Control)sender;
 				this.OnMouseDown(e);
+				CtrlMove = this;
 		}
 
 		private void ControlMovable_MouseUp(System.Object sender, System.Windows.Forms.MouseEventArgs e)

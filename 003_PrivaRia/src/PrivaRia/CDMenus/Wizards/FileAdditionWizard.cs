@@ -321,11 +321,17 @@ namespace PrivaRia.CDMenus.Wizards
         private void GetFilesRecursive(string dir)
         {
             // Sub-folders are scanned before the folder itself, so the deepest files are listed
-            // first.
-            foreach (string subD in Directory.GetDirectories(dir))
-                GetFilesRecursive(subD);
-            
-            Scanfolder(dir);
+            // first. A folder that cannot be read is skipped.
+            try
+            {
+                foreach (string subD in Directory.GetDirectories(dir))
+                    GetFilesRecursive(subD);
+
+                Scanfolder(dir);
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
         }
 
         private void Scanfolder(string dir)
