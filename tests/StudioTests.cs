@@ -471,11 +471,13 @@ public class StudioTests : IDisposable
 	public void SendMailsTheTranslationToTheStandInAndRefusesNoNameOrFrom()
 	{
 		string french = main.Paths.LanguageFolder + "/fr.txt";
+		string config = typeof(MainForm).Assembly.Location + ".config";
+		string shipped = File.ReadAllText(config);
 		try
 		{
 			Translator translator = Translate("French", "Fichier");
 
-			string[] refusals = new string[2];
+			string[] refusals = new string[3];
 			bool stayed = false;
 			Helpers.Answer(typeof(Postman), delegate(Form postman)
 			{
@@ -487,11 +489,18 @@ public class StudioTests : IDisposable
 				send.PerformClick();
 				stayed = postman.Visible;
 				Helpers.Find(postman, "txtbFrom").Text = "ann@example.org";
+				// A mail server out of reach is reported, and the dialog stays open to send again.
+				File.WriteAllText(config, shipped.Replace("value=\"127.0.0.1\"", "value=\"nosuchhost.invalid\""));
+				Helpers.AnswerMessage(delegate(string text) { refusals[2] = text; });
+				send.PerformClick();
+				stayed = stayed && postman.Visible;
+				File.WriteAllText(config, shipped);
 				send.PerformClick();
 			});
 			DateTime sent = DateTime.Now;
 			((Button)Helpers.Find(translator, "btnSend")).PerformClick();
-			Assert.Equal(new string[] {"'Name' can NOT be empty.", "'From' can NOT be empty."}, refusals);
+			Assert.Equal(new string[] {"'Name' can NOT be empty.", "'From' can NOT be empty."}, new string[] {refusals[0], refusals[1]});
+			Assert.StartsWith("The translation could not be sent", refusals[2]);
 			Assert.True(stayed);
 
 			string mail = null;
@@ -504,6 +513,7 @@ public class StudioTests : IDisposable
 		}
 		finally
 		{
+			File.WriteAllText(config, shipped);
 			File.Delete(french);
 		}
 	}

@@ -561,8 +561,12 @@ namespace PrivaRia.Studio {
 			if(File.Exists(this.Paths.OptionsFile)) {
 				Stream stream = File.Open(this.Paths.OptionsFile, FileMode.Open);
 				BinaryFormatter formatter = new BinaryFormatter();
-				options =  (Options)formatter.Deserialize(stream);
-				stream.Close();
+				try {
+					options =  (Options)formatter.Deserialize(stream);
+				}
+				finally {
+					stream.Close();
+				}
 			}
 			else {
 				options = new Options();

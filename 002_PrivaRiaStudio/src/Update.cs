@@ -36,7 +36,14 @@ namespace PrivaRia.Studio
 			rd = new XmlTextReader(URL);
 			// With no resolver, external DTDs and entities are not fetched while loading.
 			rd.XmlResolver = null;
-			xmlDoc.Load(rd);
+			try
+			{
+				xmlDoc.Load(rd);
+			}
+			finally
+			{
+				rd.Close();
+			}
 		}
 	}
 

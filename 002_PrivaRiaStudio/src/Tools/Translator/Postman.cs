@@ -308,8 +308,8 @@ namespace PrivaRia.Studio.Tools.Translator
 		}
 
 		/// <summary>
-		/// Checks run in order: name, From, then connection. A failed check sets e.Cancel, which
-		/// keeps the dialog open with its input.
+		/// Checks run in order: name, From, then connection, then the send itself. A failed check
+		/// sets e.Cancel, which keeps the dialog open with its input.
 		/// </summary>
 		private void Postman_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
@@ -355,6 +355,13 @@ namespace PrivaRia.Studio.Tools.Translator
 					// process.
 					System.Web.Mail.SmtpMail.SmtpServer = StudioSettings.Get("SmtpServer");
 					System.Web.Mail.SmtpMail.Send(postman);
+				}
+				catch(System.Web.HttpException ex)
+				{
+					// A mail server out of reach, or one that refuses the message, keeps the
+					// dialog open like a failed check.
+					MessageBox.Show(this, "The translation could not be sent: " + ex.Message, "Send", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					e.Cancel = true;
 				}
 				finally
 				{
