@@ -15,13 +15,13 @@ namespace PrivaRia.Autorun {
                 path = path.Remove(path.Length - PrivaRia.CDMenus.Forms.CDMenu.BinFolder.Length, PrivaRia.CDMenus.Forms.CDMenu.BinFolder.Length);
                 PrivaRia.CDMenus.Forms.CDMenu.ProjectFolder = path;
                 PrivaRia.CDMenus.CDMenuFactory.OpenCDMenu(PrivaRia.CDMenus.Forms.CDMenu.CDMenuFolder + "\\CDMenu.cdi", true);
-                // Autorun processes start before the menu window opens.
-                PrivaRia.CDMenus.ProcessManager.Start(PrivaRia.CDMenus.CDMenuFactory.CDMenu.Options.Autorun);
-                AutorunInitialization();
-
-                PrivaRia.CDMenus.CDMenuFactory.CDMenu.AutorunInitialization();
                 if (PrivaRia.CDMenus.CDMenuFactory.CDMenu != null)
                 {
+                    // Autorun processes start before the menu window opens.
+                    PrivaRia.CDMenus.ProcessManager.Start(PrivaRia.CDMenus.CDMenuFactory.CDMenu.Options.Autorun);
+                    AutorunInitialization();
+
+                    PrivaRia.CDMenus.CDMenuFactory.CDMenu.AutorunInitialization();
                     if (PrivaRia.CDMenus.CDMenuFactory.CDMenu.DB != null)
                     {
                         PrivaRia.CDMenus.CDMenuFactory.CDMenu.DB.OpenDB();
