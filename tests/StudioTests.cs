@@ -477,7 +477,8 @@ public class StudioTests : IDisposable
 		{
 			Translator translator = Translate("French", "Fichier");
 
-			string[] refusals = new string[3];
+			string[] refusals = new string[2];
+			string failure = null;
 			bool stayed = false;
 			Helpers.Answer(typeof(Postman), delegate(Form postman)
 			{
@@ -491,7 +492,7 @@ public class StudioTests : IDisposable
 				Helpers.Find(postman, "txtbFrom").Text = "ann@example.org";
 				// A mail server out of reach is reported, and the dialog stays open to send again.
 				File.WriteAllText(config, shipped.Replace("value=\"127.0.0.1\"", "value=\"nosuchhost.invalid\""));
-				Helpers.AnswerMessage(delegate(string text) { refusals[2] = text; });
+				Helpers.AnswerMessage(delegate(string text) { failure = text; });
 				send.PerformClick();
 				stayed = stayed && postman.Visible;
 				File.WriteAllText(config, shipped);
@@ -499,8 +500,8 @@ public class StudioTests : IDisposable
 			});
 			DateTime sent = DateTime.Now;
 			((Button)Helpers.Find(translator, "btnSend")).PerformClick();
-			Assert.Equal(new string[] {"'Name' can NOT be empty.", "'From' can NOT be empty."}, new string[] {refusals[0], refusals[1]});
-			Assert.StartsWith("The translation could not be sent", refusals[2]);
+			Assert.Equal(new string[] {"'Name' can NOT be empty.", "'From' can NOT be empty."}, refusals);
+			Assert.StartsWith("The translation could not be sent", failure);
 			Assert.True(stayed);
 
 			string mail = null;
