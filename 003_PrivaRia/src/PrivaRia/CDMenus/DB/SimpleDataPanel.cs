@@ -445,18 +445,18 @@ namespace PrivaRia.CDMenus.DB
 		{
 			try
 			{
-				// 13 is Enter: it commits the edit, and the selection lets the user type over the
-				// title right away.
-				if(e.KeyValue == 13)
+				// Enter commits the edit, and the selection lets the user type over the title right
+				// away.
+				if(e.KeyCode == Keys.Enter)
 				{
 					EndEdit();
 					e.Handled = false;
 
 					txbTitle.Select( 0, txbTitle.Text.Length );
 				}
-				else if (e.KeyValue == 27)
+				else if (e.KeyCode == Keys.Escape)
 				{
-					// 27 is Escape: it puts back the bound value as it was before the edit began.
+					// Escape puts back the bound value as it was before the edit began.
 					this.BindingContext[simpleDB.actionsDT].CancelCurrentEdit();
 					e.Handled = true;
 
@@ -558,14 +558,14 @@ namespace PrivaRia.CDMenus.DB
 		{
 			try
 			{
-				if(e.KeyValue == 13)
+				if(e.KeyCode == Keys.Enter)
 				{
 					EndEdit();
 					e.Handled = false;
 					
 					txbInfo.SelectAll();
 				}
-				else if (e.KeyValue == 27)
+				else if (e.KeyCode == Keys.Escape)
 				{
 					this.BindingContext[simpleDB.actionsDT].CancelCurrentEdit();
 					e.Handled = true;
