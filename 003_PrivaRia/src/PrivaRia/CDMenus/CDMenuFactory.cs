@@ -54,12 +54,10 @@ namespace PrivaRia.CDMenus
 
 		private static void RegisterCDMenu(Type CDMenuType)
 		{  
-			Type tCDMenuType = CDMenuType;
-				
-			System.Reflection.PropertyInfo pInfo = tCDMenuType.GetProperty("Info");
+			System.Reflection.PropertyInfo pInfo = CDMenuType.GetProperty("Info");
 			CDMenuInfo info = (CDMenuInfo)pInfo.GetGetMethod().Invoke(null,null);
 
-			cdMenusList.Add(info.Name,tCDMenuType);
+			cdMenusList.Add(info.Name,CDMenuType);
 		}
 
 

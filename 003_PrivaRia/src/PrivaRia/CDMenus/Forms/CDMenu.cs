@@ -78,9 +78,7 @@ namespace PrivaRia.CDMenus.Forms
 			get
 			{
 				// For example, 1 and 0 give "1.0".
-				string res = Convert.ToString(MajorVersion) + "." + Convert.ToString(MinorVersion);
-
-				return res;
+				return Convert.ToString(MajorVersion) + "." + Convert.ToString(MinorVersion);
 			}
 		}
 		static CDMenuInfo fInfo;
@@ -113,11 +111,7 @@ namespace PrivaRia.CDMenus.Forms
 		}	
 		public static String MyFilesFolder
 		{
-			get
-			{
-				string res = ProjectFolder + @"\My Files";
-				return res;
-			}
+			get {return ProjectFolder + @"\My Files";}
 		}
 		public static String DataFolder
 		{
@@ -145,8 +139,7 @@ namespace PrivaRia.CDMenus.Forms
 			{
 				return ProjectFolder; 				
 			}
-			aFileName = ProjectFolder + @"\" + aFileName;
-			return aFileName;				
+			return ProjectFolder + @"\" + aFileName;
             
 		}
         public static String GetRelativePath(String aFileName)

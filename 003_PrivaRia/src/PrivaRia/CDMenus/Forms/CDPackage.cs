@@ -367,11 +367,11 @@ namespace PrivaRia.CDMenus.Forms
 				
 				// Each of the five parameter columns is converted with ToString, so a DBNull value
 				// becomes an empty string.
-				parameters.Parameters[0] = (string) table.Rows[i]["parameter1"].ToString();
-				parameters.Parameters[1] = (string) table.Rows[i]["parameter2"].ToString();
-				parameters.Parameters[2] = (string) table.Rows[i]["parameter3"].ToString();
-				parameters.Parameters[3] = (string) table.Rows[i]["parameter4"].ToString();
-				parameters.Parameters[4] = (string) table.Rows[i]["parameter5"].ToString();
+				parameters.Parameters[0] = table.Rows[i]["parameter1"].ToString();
+				parameters.Parameters[1] = table.Rows[i]["parameter2"].ToString();
+				parameters.Parameters[2] = table.Rows[i]["parameter3"].ToString();
+				parameters.Parameters[3] = table.Rows[i]["parameter4"].ToString();
+				parameters.Parameters[4] = table.Rows[i]["parameter5"].ToString();
 				
 
 				ProcessManager.Start(parameters);
